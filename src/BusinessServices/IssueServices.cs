@@ -1,0 +1,42 @@
+using System;
+using GardaZa.DataServices;
+using GardaZa.Infrastructure.Entitites;
+
+namespace GardaZa.BusinessServices
+{
+    public class IssueServices
+    {
+        private IssueDataHandler DataHandler;
+
+        public IssueServices(SLCIHSContext db)
+        {
+            DataHandler = new IssueDataHandler(db);
+        }
+
+        internal int AddNewIssue(Issue issue)
+        {
+            try
+            {
+                int grnId = DataHandler.AddNewIssue(issue);
+                return grnId;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        internal string AddNewIssueDetail(IssueDetails issueDetail)
+        {
+            try
+            {
+                string issueDetailsId = DataHandler.AddNewIssueDetail(issueDetail);
+                return issueDetailsId;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+    }
+}

@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using static GardaZa.DataServices.Helper;
+using GardaZa.Infrastructure.Entitites;
+
+namespace GardaZa.DataServices
+{
+    /// <summary>
+    /// Writes journal entries and applies the matching stock changes.
+    /// </summary>
+    public class JournalEntryDataHandler
+    {
+        private SLCIHSContext db;
+        
+        public JournalEntryDataHandler(SLCIHSContext db)
+        {
+            this.db = db;
+        }
+
+        internal string AddJournalEntry(JournalEntry journalEntry)
+        {
+            try
+            {
+                //Get the date today
+                var currentDate = DateTime.Now.ToString();
+                // Round-trips the current time through a string in the current culture to get day,
+                // month and year.
+                DateTime dateTime = Convert.ToDateTime(currentDate.ToString());
+
+                //Date components needed for referrence number
+                string deY = dateTime.Day.ToString();
+                // Parts are not zero-padded, e.g. 5 March 2024 gives "532024", so some dates yield
+                // the same digits.
+                string montY = dateTime.Month.ToString();
+                string yancy = dateTime.Year.ToString();
+
+                //Insert the record
+                db.JournalEntry.Add(journalEntry);
+                // Saved first so JournalEntryId exists for the reference number.
+                db.SaveChanges();
+
+                //Get the Airline supplier Id
+                var AS = journalEntry.AirlineSupplierId;
+
+                //Get the Airline Supplier from the Airline Supplier Table
+                var Vname = db.AirlineSupplier.Where(m => m.AirlineSupplierId == AS).FirstOrDefault();
+
+                //Create the reference Id
+                string refNo = "J" + Vname.AirlineSupplierCode + deY + montY + yancy + journalEntry.JournalEntryId.ToString();
+
+                //Get the latest journal entry id and save
+                var journN = int.Parse(db.JournalEntry.OrderByDescending(p => p.JournalEntryId).Select(r => r.JournalEntryId).First().ToString());
+                string query2 = "UPDATE [dbo].[JOURNAL_ENTRY] SET [REFERENCE_ID] = @referenceId WHERE [JOURNAL_ENTRY_ID] = " + journN.ToString();
+                db.ExecuteQuery<JournalEntry>(query2, new Dictionary<string, object> { { "@referenceId", refNo } });
+
+                return refNo;
+            }
+
+            catch (Exception)
+            {
+                throw;
+            }
+
+        }
+
+        internal int StockMoveUpdate(JournalEntry journalEntry)
+        {
+            try
+            {
+                var TransNo = int.Parse(db.JournalEntry.Where(m => m.TransactionTypeId == journalEntry.TransactionTypeId).ToString());
+                switch (TransNo)
+                {
+                    case 1:
+                        string itemId = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        //Decrease stock
+                        string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
+
+                        db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", itemId } });
+                        break;
+                    case 2:
+                        string item = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        //Increase stock = return of item
+                        string query2 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
+
+                        db.ExecuteQuery<Stock>(query2, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item } });
+                        break;
+                    case 3:
+                        string item1 = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        //Increase stock = received good from Supllier
+                        string query3 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
+
+                        db.ExecuteQuery<Stock>(query3, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item1 } });
+                        break;
+                    case 4:
+                        string item2 = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        //Decrease stock = return item to supplier
+                        string query4 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
+
+                        db.ExecuteQuery<Stock>(query4, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item2 } });
+                        break;
+                    default:
+                        Console.WriteLine("Nothing");
+                        break;
+                }
+
+                return TransNo;
+            }
+
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        internal int AddGRNTypeJournalEntry(Grn model, List<GrnDetails> modellist)
+        {
+            try
+            {
+                //Get Transaction Type
+
+                int transNo = model.GrnStatusId;
+                // GRN status 2 adds received quantities to stock under type 5; status 4 subtracts
+                // them under type 6; any other status writes nothing.
+                switch (transNo)
+                {
+                    case 2:
+                        foreach (var item in modellist )
+                        {
+                            //Add to Stock 
+                            var journalE = new JournalEntry()
+                            {
+                                ReferenceId = model.GrnNo,
+                                TransactionTypeId = 5,
+                                AirlineSupplierId = model.AirlineSupplierId,
+                                ItemId = item.ItemId,
+                                Qty = item.Qty
+                            };
+
+                            // Each journal row is committed before its stock UPDATE, so a failure
+                            // mid-list leaves entries and stock changes for earlier items only.
+                            db.JournalEntry.Add(journalE);
+                            db.SaveChanges();
+
+                            string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
+                            // Matches no row if the item has no stock row, so the quantity change
+                            // is lost while the journal entry stays.
+                            db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", item.Qty }, { "@itemId", item.ItemId } });
+                        }
+                        break;
+                    case 4:
+                        foreach (var item in modellist)
+                        {
+                            //Add to Stock 
+                            var journalE = new JournalEntry()
+                            {
+                                ReferenceId = model.GrnNo,
+                                TransactionTypeId = 6,
+                                AirlineSupplierId = model.AirlineSupplierId,
+                                ItemId = item.ItemId,
+                                Qty = item.Qty
+                            };
+
+                            db.JournalEntry.Add(journalE);
+                            db.SaveChanges();
+
+                            string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
+                            db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", item.Qty }, { "@itemId", item.ItemId } });
+                        }
+                        break;
+                    default:
+                        Console.WriteLine("Nothing");
+                        break;
+                }
+
+                // Returns the status id, not a count of rows written.
+                return transNo;
+            }
+
+            catch (Exception)
+            {
+                throw;
+            }
+
+        }
+
+
+        internal int AddIssuanceJournalEntry(Issue model, List<IssueDetails> modellist)
+        {
+            try
+            {
+                //Get Transaction Type
+
+                int transNo = model.StatusMasterId;
+                // Issue status 1 subtracts issued quantities under type 7; status 3 adds them back
+                // under type 8; other statuses write nothing.
+                switch (transNo)
+                {
+                    case 1:
+                        foreach (var item in modellist)
+                        {
+                            //Add to StockJournal  
+                            var journalE = new JournalEntry()
+                            {
+                                ReferenceId = model.IssueNo,
+                                TransactionTypeId = 7,
+                                AirlineSupplierId = model.AirlineSupplierId,
+                                ItemId = item.ItemId,
+                                Qty = item.Qty
+                            };
+
+                            // Committed per item ahead of the stock change, so partial lists stay
+                            // partly applied.
+                            db.JournalEntry.Add(journalE);
+                            db.SaveChanges();
+
+                            string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
+                            db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", item.Qty }, { "@itemId", item.ItemId } });
+                        }
+                        break;
+                    case 3:
+                        foreach (var item in modellist)
+                        {
+                            //Add to JournalEntry  
+                            var journalE = new JournalEntry()
+                            {
+                                ReferenceId = model.IssueNo,
+                                TransactionTypeId = 8,
+                                AirlineSupplierId = model.AirlineSupplierId,
+                                ItemId = item.ItemId,
+                                Qty = item.Qty
+                            };
+
+                            db.JournalEntry.Add(journalE);
+                            db.SaveChanges();
+
+                            string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
+                            db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", item.Qty }, { "@itemId", item.ItemId } });
+                        }
+                        break;
+                    default:
+                        Console.WriteLine("Nothing");
+                        break;
+                }
+
+                return transNo;
+            }
+
+            catch (Exception)
+            {
+                throw;
+            }
+
+        }
+    }
+}
