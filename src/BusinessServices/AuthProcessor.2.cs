@@ -3,7 +3,7 @@ using GardaZa.DataServices;
 
 namespace GardaZa.BusinessServices
 {
-    public class AuthProcessor
+    public partial class AuthProcessor
     {
         public AuthProcessor() {
             dataProcAuth = new DataProcAuth();

@@ -3,7 +3,7 @@ using System.DirectoryServices.AccountManagement;
 
 namespace GardaZa.BusinessServices
 {
-    public class AuthProcessor
+    public partial class AuthProcessor
     {
 
         /// <summary>

@@ -22,11 +22,11 @@ namespace GardaZa.Controllers
         {
             try
             {
-                UOMServices _service = new UOMServices(db);
+                UomServices _service = new UomServices(db);
 
                 // get uoms from db
 
-                var uoms = _service.GetAllUoms();
+                var uoms = _service.GetAllBins();
 
                 return JsonConvert.SerializeObject(uoms);
             }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GardaZa.Infrastructure.Entitites;
+using GardaZa.Models;
+using GardaZa.Models.GRN;
 
 namespace GardaZa.DataServices
 {
@@ -55,6 +57,81 @@ namespace GardaZa.DataServices
             try
             {
                 var lst = (from s in db.GrnType orderby s.GrnTypeId select s).ToList();
+                return lst;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        //Get GRN headers with their type, status and airline
+        private IQueryable<GrnBasicDetails> GrnHeaders()
+        {
+            return from g in db.Grn
+                   join t in db.GrnType on g.GrnTypeId equals t.GrnTypeId
+                   join s in db.StatusMaster on g.GrnStatusId equals s.StatusMasterId
+                   join a in db.AirlineSupplier on g.AirlineSupplierId equals a.AirlineSupplierId
+                   orderby g.GrnId descending
+                   select new GrnBasicDetails
+                   {
+                       grnId = g.GrnId.ToString(),
+                       grnType = t.GrnType1,
+                       grnDate = g.GrnDate,
+                       grnStatus = s.Status,
+                       grnAirline = a.AirlineSupplierCode,
+                       grnNumber = g.GrnNo,
+                       invoiceNumber = g.InvoiceNo,
+                       remarks = g.Remark
+                   };
+        }
+
+        //Get All GRN
+        internal List<GrnViewModel> GetAllGrn()
+        {
+            try
+            {
+                return new List<GrnViewModel>(GrnHeaders());
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        //Get GRN header by Id
+        internal GrnBasicDetails GetGrnBasicInfo(int id)
+        {
+            try
+            {
+                string grnId = id.ToString();
+                return GrnHeaders().Where(g => g.grnId == grnId).FirstOrDefault();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        //Get GRN Details by GRN Id
+        internal List<GrnDetailsBasicInfoViewModelcs> GetGrnDetailsBasicInfo(int id)
+        {
+            try
+            {
+                var lst = (from d in db.GrnDetails
+                           join i in db.Item on d.ItemId equals i.ItemId
+                           join u in db.Set<UnitOfMeasurement>() on i.UomId equals u.UomId
+                           where d.GrnId == id
+                           orderby d.GrnDetailsId
+                           select new GrnDetailsBasicInfoViewModelcs
+                           {
+                               grnId = d.GrnId,
+                               itemCode = i.ItemCode,
+                               itemName = i.ItemDecsiption,
+                               expiryDate = d.ExpiryDate ?? DateTime.MinValue,
+                               unit = u.UomCode,
+                               receivedQuantity = d.Qty
+                           }).ToList();
                 return lst;
             }
             catch (Exception)

@@ -6,14 +6,8 @@ using System;
 
 namespace GardaZa.DataServices
 {
-    public class ItemDataHandler
+    public partial class ItemDataHandler
     {
-        private SLCIHSContext db;
-        public ItemDataHandler(SLCIHSContext dbx)
-        {
-            db = dbx;
-        }
-
         internal ItemGeneralViewModel GetItemGeneralDetails(string itemCode)
         {
             try
@@ -21,13 +15,16 @@ namespace GardaZa.DataServices
 
                 Item item = db.Item.Where(s => s.ItemCode == itemCode).FirstOrDefault();
 
-              
-                
+                UnitOfMeasurement uom = db.Set<UnitOfMeasurement>().Where(u => u.UomId == item.UomId).FirstOrDefault();
+                Stock stock = db.Set<Stock>().Where(s => s.ItemId == item.ItemId).FirstOrDefault();
 
                 ItemGeneralViewModel _item = new ItemGeneralViewModel()
                 {
-                    ItemCode = item.ItemCode,
-                    ItemName = item.ItemDecsiption,
+                    itemId = item.ItemId,
+                    itemCode = item.ItemCode,
+                    itemDecsiption = item.ItemDecsiption,
+                    units = uom?.UomCode,
+                    quantity = stock?.Qty ?? 0,
                 };
 
                 return _item;

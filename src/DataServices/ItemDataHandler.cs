@@ -10,7 +10,7 @@ namespace GardaZa.DataServices
     /// <summary>
     /// Item queries and item creation over a caller-supplied context.
     /// </summary>
-    public class ItemDataHandler
+    public partial class ItemDataHandler
     {
         private SLCIHSContext db;
 

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using GardaZa.Infrastructure.Entitites;
+using GardaZa.Models;
 using System.Collections.Generic;
 using System.Linq;
 using System;
@@ -27,6 +28,11 @@ namespace GardaZa.DataServices
             {
                 throw;
             }
+        }
+
+        internal ItemGeneralViewModel GetItemGeneralDetails(string itemCode)
+        {
+            return new ItemDataHandler(db).GetItemGeneralDetails(itemCode);
         }
     }
 }
