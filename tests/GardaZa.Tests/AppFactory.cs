@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Net.Http.Json;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Npgsql;
@@ -71,6 +73,22 @@ namespace GardaZa.Tests
             });
             response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<int>();
+        }
+
+        /// <summary>Posts a form with the antiforgery token of the page it is on.</summary>
+        public static async Task<string> PostForm(HttpClient client, string page, string action, Dictionary<string, string> fields)
+        {
+            string html = await client.GetStringAsync(page);
+            fields["__RequestVerificationToken"] = Regex.Match(html, "__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            var response = await client.PostAsync(action, new FormUrlEncodedContent(fields));
+            return await response.Content.ReadAsStringAsync();
+        }
+
+        /// <summary>Signs in with the README account and returns the page it lands on.</summary>
+        public static Task<string> SignIn(HttpClient client, string staffId = "S1001", string password = "stores-1001")
+        {
+            return PostForm(client, "/User/AppLogin", "/User/AppLogin",
+                new Dictionary<string, string> { ["staffId"] = staffId, ["password"] = password });
         }
 
         public decimal StockOf(int itemId) => (decimal)Sql($"SELECT qty FROM stock WHERE item_id = {itemId}");
