@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Json;
@@ -61,6 +62,31 @@ namespace GardaZa.Tests
         {
             var response = await client.GetAsync("api/ItemApi/GetItemGeneralDetails?itemCode=NO-SUCH");
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+        }
+
+        [Fact]
+        public async Task ItemIsEditedThroughUpdate()
+        {
+            int supplierId = app.NewSupplier();
+            await AppFactory.AddItem(client, "TEA-1", supplierId);
+            await AppFactory.SignIn(client);
+
+            await AppFactory.PostForm(client, "/Item/EditItem/TEA-1", "/Item/Update", new Dictionary<string, string>
+            {
+                ["ItemCode"] = "TEA-1", ["ItemDecsiption"] = "Green tea", ["AirlineSupplierId"] = supplierId.ToString(),
+                ["UomId"] = "2", ["BinId"] = "3", ["Status"] = "false"
+            });
+
+            Assert.Equal("Green tea|2|3|False|S1001", app.Sql(
+                "SELECT item_decsiption || '|' || uom_id || '|' || bin_id || '|' || initcap(status::text) || '|' || modified_user FROM item WHERE item_code = 'TEA-1'"));
+        }
+
+        [Fact]
+        public async Task BinListHasTheSeededBins()
+        {
+            var bins = await client.GetFromJsonAsync<JsonElement>("api/BinApi/GetBinInfo");
+            Assert.Equal(3, bins.GetArrayLength());
+            Assert.Contains(bins.EnumerateArray(), b => b.GetProperty("binCode").GetString() == "C-01");
         }
 
         [Fact]
