@@ -34,3 +34,56 @@ function lookUpItem(row) {
             $(row).find('.item-info').text('Unknown item code');
         });
 }
+
+// Reads the inputs with a data-field inside an element into an object, leaving empty ones out.
+function fieldsOf(element) {
+    var data = {};
+    $(element).find('[data-field]').each(function () {
+        var value = this.type === 'checkbox' ? this.checked : $(this).val();
+        if (value !== '') {
+            data[$(this).data('field')] = value;
+        }
+    });
+    return data;
+}
+
+// Adds a line like the first one, emptied.
+function addLine(table) {
+    var row = $(table).find('.line').first().clone();
+    row.find('input').val('');
+    row.find('.item-info').text('');
+    row.appendTo(table);
+}
+
+$(document).on('change', '.item-code', function () {
+    lookUpItem($(this).closest('.line'));
+});
+
+// Saves a form of a header and lines (GRN, issue): the header through headerUrl, each line with the
+// header's new id through lineUrl, then the whole form, fields named header.Field and
+// lines[i].Field, to the journal, which moves the stock.
+function saveWithLines(form, headerUrl, lineUrl, idField, journalUrl, outcome) {
+    var header = $(form).find('.header'), rows = $(form).find('.line');
+    var prefix = $(form).data('header'), linePrefix = $(form).data('lines');
+    header.find('[data-field]').each(function () {
+        this.name = prefix + '.' + $(this).data('field');
+    });
+    rows.each(function (i) {
+        $(this).find('[data-field]').each(function () {
+            this.name = linePrefix + '[' + i + '].' + $(this).data('field');
+        });
+    });
+    postJson(headerUrl, fieldsOf(header)).done(function (id) {
+        header.find('[data-field=' + idField + ']').val(id);
+        var saves = rows.map(function () {
+            var line = fieldsOf(this);
+            line[idField] = id;
+            return postJson(lineUrl, line);
+        }).get();
+        $.when.apply($, saves).done(function () {
+            $.post(journalUrl, $(form).serialize()).done(function () {
+                $(outcome).text('Saved with id ' + id + ', ' + rows.length + ' line(s); stock updated.');
+            }).fail(showFailure(outcome));
+        }).fail(showFailure(outcome));
+    }).fail(showFailure(outcome));
+}
