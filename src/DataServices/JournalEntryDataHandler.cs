@@ -68,32 +68,32 @@ namespace GardaZa.DataServices
         {
             try
             {
-                var TransNo = int.Parse(db.JournalEntry.Where(m => m.TransactionTypeId == journalEntry.TransactionTypeId).ToString());
+                var TransNo = journalEntry.TransactionTypeId;
                 switch (TransNo)
                 {
                     case 1:
-                        string itemId = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
-                        //Decrease stock
+                        int itemId = journalEntry.ItemId;
+                        //Decrease stock = issue of item
                         string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
 
                         db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", itemId } });
                         break;
                     case 2:
-                        string item = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        int item = journalEntry.ItemId;
                         //Increase stock = return of item
                         string query2 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
 
                         db.ExecuteQuery<Stock>(query2, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item } });
                         break;
                     case 3:
-                        string item1 = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        int item1 = journalEntry.ItemId;
                         //Increase stock = received good from Supllier
                         string query3 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
 
                         db.ExecuteQuery<Stock>(query3, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item1 } });
                         break;
                     case 4:
-                        string item2 = db.JournalEntry.Where(m => m.ItemId == journalEntry.ItemId).ToString();
+                        int item2 = journalEntry.ItemId;
                         //Decrease stock = return item to supplier
                         string query4 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
 

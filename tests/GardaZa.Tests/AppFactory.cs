@@ -22,6 +22,8 @@ namespace GardaZa.Tests
 
         public AppFactory()
         {
+            // As the SQL Server stand-in does, before this process first uses Npgsql.
+            AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
             using (var admin = new NpgsqlConnection(Host + ";Database=postgres"))
             {
                 admin.Open();
