@@ -67,7 +67,11 @@ namespace Microsoft.EntityFrameworkCore
         }
 
         public override void Cancel() => inner.Cancel();
-        public override void Prepare() => inner.Prepare();
+        public override void Prepare()
+        {
+            TranslateForPostgreSql();
+            inner.Prepare();
+        }
         protected override DbParameter CreateDbParameter() => inner.CreateParameter();
 
         public override int ExecuteNonQuery()

@@ -96,6 +96,19 @@ namespace GardaZa.Tests
         public decimal StockOf(int itemId) => (decimal)Sql($"SELECT qty FROM stock WHERE item_id = {itemId}");
     }
 
+    /// <summary>Tests over the one program of the "app" collection, each with its own client.</summary>
+    public abstract class AppTests
+    {
+        protected readonly AppFactory app;
+        protected readonly HttpClient client;
+
+        protected AppTests(AppFactory app)
+        {
+            this.app = app;
+            client = app.CreateClient();
+        }
+    }
+
     [CollectionDefinition("app")]
     public class AppCollection : ICollectionFixture<AppFactory>
     {

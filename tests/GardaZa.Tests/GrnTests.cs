@@ -9,15 +9,10 @@ using Xunit;
 namespace GardaZa.Tests
 {
     [Collection("app")]
-    public class GrnTests
+    public class GrnTests : AppTests
     {
-        private readonly AppFactory app;
-        private readonly HttpClient client;
-
-        public GrnTests(AppFactory app)
+        public GrnTests(AppFactory app) : base(app)
         {
-            this.app = app;
-            client = app.CreateClient();
         }
 
         /// <summary>Saves a GRN of the given lines as the AddGrn page does, then posts it to the journal.</summary>

@@ -10,15 +10,10 @@ using Xunit;
 namespace GardaZa.Tests
 {
     [Collection("app")]
-    public class IssueJournalStockTests
+    public class IssueJournalStockTests : AppTests
     {
-        private readonly AppFactory app;
-        private readonly HttpClient client;
-
-        public IssueJournalStockTests(AppFactory app)
+        public IssueJournalStockTests(AppFactory app) : base(app)
         {
-            this.app = app;
-            client = app.CreateClient();
         }
 
         private async Task<int> ItemWithStock(string code, int supplierId, decimal qty)

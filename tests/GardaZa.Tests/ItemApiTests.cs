@@ -10,15 +10,10 @@ using Xunit;
 namespace GardaZa.Tests
 {
     [Collection("app")]
-    public class ItemApiTests
+    public class ItemApiTests : AppTests
     {
-        private readonly AppFactory app;
-        private readonly HttpClient client;
-
-        public ItemApiTests(AppFactory app)
+        public ItemApiTests(AppFactory app) : base(app)
         {
-            this.app = app;
-            client = app.CreateClient();
         }
 
         [Fact]

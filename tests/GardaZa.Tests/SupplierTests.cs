@@ -8,15 +8,10 @@ using Xunit;
 namespace GardaZa.Tests
 {
     [Collection("app")]
-    public class SupplierTests
+    public class SupplierTests : AppTests
     {
-        private readonly AppFactory app;
-        private readonly HttpClient client;
-
-        public SupplierTests(AppFactory app)
+        public SupplierTests(AppFactory app) : base(app)
         {
-            this.app = app;
-            client = app.CreateClient();
         }
 
         private async Task<string> AllPages()

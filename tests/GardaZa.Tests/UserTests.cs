@@ -6,15 +6,10 @@ using Xunit;
 namespace GardaZa.Tests
 {
     [Collection("app")]
-    public class UserTests
+    public class UserTests : AppTests
     {
-        private readonly AppFactory app;
-        private readonly HttpClient client;
-
-        public UserTests(AppFactory app)
+        public UserTests(AppFactory app) : base(app)
         {
-            this.app = app;
-            client = app.CreateClient();
         }
 
         [Fact]
