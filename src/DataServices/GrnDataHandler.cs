@@ -65,10 +65,10 @@ namespace GardaZa.DataServices
             }
         }
 
-        //Get GRN headers with their type, status and airline
-        private IQueryable<GrnBasicDetails> GrnHeaders()
+        //Get the given GRN headers with their type, status and airline
+        private IQueryable<GrnBasicDetails> GrnHeaders(IQueryable<Grn> grns)
         {
-            return from g in db.Grn
+            return from g in grns
                    join t in db.GrnType on g.GrnTypeId equals t.GrnTypeId
                    join s in db.StatusMaster on g.GrnStatusId equals s.StatusMasterId
                    join a in db.AirlineSupplier on g.AirlineSupplierId equals a.AirlineSupplierId
@@ -91,7 +91,7 @@ namespace GardaZa.DataServices
         {
             try
             {
-                return new List<GrnViewModel>(GrnHeaders());
+                return new List<GrnViewModel>(GrnHeaders(db.Grn));
             }
             catch (Exception)
             {
@@ -104,8 +104,7 @@ namespace GardaZa.DataServices
         {
             try
             {
-                string grnId = id.ToString();
-                return GrnHeaders().Where(g => g.grnId == grnId).FirstOrDefault();
+                return GrnHeaders(db.Grn.Where(g => g.GrnId == id)).FirstOrDefault();
             }
             catch (Exception)
             {

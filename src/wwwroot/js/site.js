@@ -10,7 +10,7 @@ function fillSelect(url, select, valueField, textField, selected) {
     });
 }
 
-// Shows the outcome of an API call in an element: its text, or its status on failure.
+// Shows a failed API call in an element: its response text, or its status when there is none.
 function showFailure(target) {
     return function (xhr) {
         $(target).text('Failed: ' + (xhr.responseText || xhr.status));
