@@ -17,7 +17,7 @@ namespace GardaZa.BusinessServices
 
             const string domain = "CORPDOMAIN";
 
-            PrincipalContext context = new PrincipalContext(ContextType.Domain, domain);
+            using PrincipalContext context = new PrincipalContext(ContextType.Domain, domain);
             bool isValid  =  context.ValidateCredentials(username, password);
 
             return isValid;

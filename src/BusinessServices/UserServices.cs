@@ -119,6 +119,10 @@ namespace GardaZa.BusinessServices
             try
             {
                 string item = DataHandler.RemoveStaff(staffId);
+                if (item != "OK")
+                {
+                    return item;
+                }
                 return "OK. Removed Staff " + staffId + " !" ;
             }
             catch (Exception)

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using GardaZa.Infrastructure.Entitites;
 using GardaZa.BusinessServices;
@@ -22,6 +23,10 @@ namespace GardaZa.Controllers
 
         public IActionResult UserList()
         {
+            if (HttpContext.Session.GetString("StaffId") == null)
+            {
+                return View("~/Views/User/AppLogin.cshtml");
+            }
             List<AppRoleUser> list = service.GetUserList();
 
             return View(list);

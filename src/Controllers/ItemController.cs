@@ -83,6 +83,10 @@ namespace GardaZa.Controllers
         [ValidateAntiForgeryToken]
         public IActionResult Update(Item model)
         {
+            if (HttpContext.Session.GetString("StaffId") == null)
+            {
+                return View("~/Views/User/AppLogin.cshtml");
+            }
             try
             {
                 if (ModelState.IsValid)

@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Storage;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -25,6 +26,7 @@ namespace GardaZa.DataServices
             {
                 command.CommandText = query;
                 command.CommandType = CommandType.Text;
+                command.Transaction = db.Database.CurrentTransaction?.GetDbTransaction();
                 if (parameters != null)
                 {
                     foreach (var pair in parameters)

@@ -14,6 +14,10 @@ namespace GardaZa.DataServices
             {
 
                 Item item = db.Item.Where(s => s.ItemCode == itemCode).FirstOrDefault();
+                if (item == null)
+                {
+                    return null;
+                }
 
                 UnitOfMeasurement uom = db.Set<UnitOfMeasurement>().Where(u => u.UomId == item.UomId).FirstOrDefault();
                 Stock stock = db.Set<Stock>().Where(s => s.ItemId == item.ItemId).FirstOrDefault();

@@ -140,9 +140,9 @@ namespace GardaZa.DataServices
         }
 
         /// <summary>
-        /// Builds the supplier report: each item of the supplier with its stock, plus supplier-wide
-        /// totals of issued and received quantities in the date range and the last issue and GRN
-        /// numbers.
+        /// Builds the supplier report: each item of the supplier with its stock, its own totals of
+        /// issued and received quantities in the date range, its last issue and GRN numbers and its
+        /// latest stock log quantity.
         /// </summary>
         internal IQueryable<ItemIndexViewModel> GetItemMoreDetails(ItemParams itemParams)
         {
@@ -161,32 +161,32 @@ namespace GardaZa.DataServices
                 
                 "(Select IsNull(Sum(b.QTY),0) from[dbo].[ISSUE_DETAILS] b " +
                 "Left join [dbo].[ISSUE] iss on b.[ISSUE_ID] = iss.[ISSUE_ID] " +
-                "where iss.[AIRLINE_SUPPLIER_ID] = " + short.Parse(itemParams.AirLineId).ToString() + 
+                "where b.ITEM_ID = a.ITEM_ID and iss.[AIRLINE_SUPPLIER_ID] = " + short.Parse(itemParams.AirLineId).ToString() + 
                 " and iss.ISSUE_DATE between @startDate" +
                 " and @endDate) as total_Issued, " +
 
                 "(Select IsNull(Sum(b.QTY),0) from[dbo].[GRN_DETAILS] b " +
                 "Left join [dbo].[GRN] iss on b.[GRN_ID] = iss.[GRN_ID] " +
-                "where iss.[AIRLINE_SUPPLIER_ID] = " + short.Parse(itemParams.AirLineId).ToString() +
+                "where b.ITEM_ID = a.ITEM_ID and iss.[AIRLINE_SUPPLIER_ID] = " + short.Parse(itemParams.AirLineId).ToString() +
                 " and iss.GRN_DATE between @startDate" +
                 " and @endDate) as total_Received, " +
 
                 "(select [ISSUE_NO] from [dbo].[ISSUE] " +
                 "where [ISSUE_ID] = (select max(iss.[ISSUE_ID])" +
                 " from[dbo].[ISSUE_DETAILS] b Left join [dbo].[ISSUE] iss on b.[ISSUE_ID] = iss.[ISSUE_ID] " +
-                "where iss.[AIRLINE_SUPPLIER_ID] = "+ short.Parse(itemParams.AirLineId).ToString() +
+                "where b.ITEM_ID = a.ITEM_ID and iss.[AIRLINE_SUPPLIER_ID] = "+ short.Parse(itemParams.AirLineId).ToString() +
                 " and iss.ISSUE_DATE between @startDate and @endDate)) as last_Issue_No, " +
 
                 "(select [GRN_NO] from [dbo].[GRN] " +
                 "where [GRN_ID] = (select max(grn.[GRN_ID]) " +
                 "from[dbo].[GRN_DETAILS] b Left join [dbo].[GRN] grn on b.[GRN_ID] = grn.[GRN_ID] " +
-                "where grn.[AIRLINE_SUPPLIER_ID] = " + short.Parse(itemParams.AirLineId).ToString() +
+                "where b.ITEM_ID = a.ITEM_ID and grn.[AIRLINE_SUPPLIER_ID] = " + short.Parse(itemParams.AirLineId).ToString() +
                 " and grn.GRN_DATE between @startDate" +
                 " and @endDate)) as last_GRN_No, " +
 
 
                 "(select IsNull(Sum([QTY]),0) from [dbo].[STOCK_LOG] where [STOCK_LOG_ID] = " +
-                "(select max(stc.[STOCK_LOG_ID]) from [dbo].[STOCK_LOG] stc where stc.[STOCK_MOVE_DATE] between " + 
+                "(select max(stc.[STOCK_LOG_ID]) from [dbo].[STOCK_LOG] stc where stc.ITEM_ID = a.ITEM_ID and stc.[STOCK_MOVE_DATE] between " + 
                 "@startDate and @endDate)) as stock_Move " +
 
                 "FROM [SLCIHS].[dbo].[ITEM] a left join [dbo].[AIRLINE_SUPPLIER] b on a.AIRLINE_SUPPLIER_ID = b.AIRLINE_SUPPLIER_ID " +

@@ -49,8 +49,8 @@ namespace GardaZa.DataServices
                 //Create the reference Id
                 string refNo = "J" + Vname.AirlineSupplierCode + deY + montY + yancy + journalEntry.JournalEntryId.ToString();
 
-                //Get the latest journal entry id and save
-                var journN = int.Parse(db.JournalEntry.OrderByDescending(p => p.JournalEntryId).Select(r => r.JournalEntryId).First().ToString());
+                //Get the inserted journal entry id and save
+                var journN = journalEntry.JournalEntryId;
                 string query2 = "UPDATE [dbo].[JOURNAL_ENTRY] SET [REFERENCE_ID] = @referenceId WHERE [JOURNAL_ENTRY_ID] = " + journN.ToString();
                 db.ExecuteQuery<JournalEntry>(query2, new Dictionary<string, object> { { "@referenceId", refNo } });
 
@@ -117,6 +117,7 @@ namespace GardaZa.DataServices
         {
             try
             {
+                using var transaction = db.Database.BeginTransaction();
                 //Get Transaction Type
 
                 int transNo = model.GrnStatusId;
@@ -137,8 +138,8 @@ namespace GardaZa.DataServices
                                 Qty = item.Qty
                             };
 
-                            // Each journal row is committed before its stock UPDATE, so a failure
-                            // mid-list leaves entries and stock changes for earlier items only.
+                            // The whole list is one transaction, so a failure mid-list undoes the
+                            // entries and stock changes of earlier items too.
                             db.JournalEntry.Add(journalE);
                             db.SaveChanges();
 
@@ -173,6 +174,7 @@ namespace GardaZa.DataServices
                         break;
                 }
 
+                transaction.Commit();
                 // Returns the status id, not a count of rows written.
                 return transNo;
             }
@@ -189,6 +191,7 @@ namespace GardaZa.DataServices
         {
             try
             {
+                using var transaction = db.Database.BeginTransaction();
                 //Get Transaction Type
 
                 int transNo = model.StatusMasterId;
@@ -209,8 +212,8 @@ namespace GardaZa.DataServices
                                 Qty = item.Qty
                             };
 
-                            // Committed per item ahead of the stock change, so partial lists stay
-                            // partly applied.
+                            // Saved per item inside the list's transaction, so a failure undoes
+                            // the whole list.
                             db.JournalEntry.Add(journalE);
                             db.SaveChanges();
 
@@ -243,6 +246,7 @@ namespace GardaZa.DataServices
                         break;
                 }
 
+                transaction.Commit();
                 return transNo;
             }
 

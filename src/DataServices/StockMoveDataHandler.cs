@@ -28,13 +28,13 @@ namespace GardaZa.DataServices
                 var statement = "SELECT a.ITEM_ID as 'itemId', d.QTY as 'qty', " +
                     "(Select IsNull(Sum(b.QTY),0) from[dbo].[ISSUE_DETAILS] b " +
                     "Left join [dbo].[ISSUE] iss on b.[ISSUE_ID] = iss.[ISSUE_ID]" +
-                    " where iss.AIRLINE_SUPPLIER_ID = " + short.Parse(stock.AirLineId) + " and iss.ISSUE_DATE" +
+                    " where b.ITEM_ID = a.ITEM_ID and iss.AIRLINE_SUPPLIER_ID = " + short.Parse(stock.AirLineId) + " and iss.ISSUE_DATE" +
                     " between '" + startDate + "' and '" + endDate + "')" +
                     " as total_Issued, (Select IsNull(Sum(b.QTY),0) from[dbo].[GRN_DETAILS] b" +
-                    " Left join [dbo].[GRN] iss on b.[GRN_ID] = iss.[GRN_ID] where iss.AIRLINE_SUPPLIER_ID = " + short.Parse(stock.AirLineId) + "" +
+                    " Left join [dbo].[GRN] iss on b.[GRN_ID] = iss.[GRN_ID] where b.ITEM_ID = a.ITEM_ID and iss.AIRLINE_SUPPLIER_ID = " + short.Parse(stock.AirLineId) + "" +
                     " and iss.GRN_DATE between '" + startDate + "' and '" + endDate + "') as total_Received" +
                     ", (select IsNull(Sum([QTY]),0) from [dbo].[STOCK_LOG] where [STOCK_LOG_ID] = (select max(" +
-                    "stc.[STOCK_LOG_ID]) from [dbo].[STOCK_LOG] stc where stc.[STOCK_MOVE_DATE] between '" + startDate + "'" +
+                    "stc.[STOCK_LOG_ID]) from [dbo].[STOCK_LOG] stc where stc.ITEM_ID = a.ITEM_ID and stc.[STOCK_MOVE_DATE] between '" + startDate + "'" +
                     " and '" + endDate + "'))" +
                     " as stock_Move" +
                     " FROM [SLCIHS].[dbo].[ITEM] a left join [dbo].[AIRLINE_SUPPLIER] b" +
@@ -81,7 +81,7 @@ namespace GardaZa.DataServices
         {
             try
             {
-                string date = db.StockLog.OrderByDescending(p => p.StockLogId).Select(r => r.StockMoveDate).First().ToString("yyyy-MM-dd");
+                string date = db.StockLog.OrderByDescending(p => p.StockLogId).Select(r => (DateTime?)r.StockMoveDate).FirstOrDefault()?.ToString("yyyy-MM-dd");
                 return date;
             }
             catch (Exception)

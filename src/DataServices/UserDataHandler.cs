@@ -87,6 +87,10 @@ namespace GardaZa.DataServices
             {
                 AppRoleUser dBItem = db.AppRoleUser.Where(s => s.StaffId == staffId
                  && s.ActiveStatus == true).FirstOrDefault();
+                if (dBItem == null)
+                {
+                    return "Staff " + staffId + " is not an active user.";
+                }
 
                 dBItem.ActiveStatus = false;
                 db.SaveChanges();

@@ -10,19 +10,18 @@ namespace GardaZa.Models
         public int Id { get; set; }
 
         /// <summary>
-        /// Exactly two uppercase letters; digits are not accepted here.
+        /// Exactly two characters, uppercase letters or digits only, as on Create.
         /// </summary>
         [Required(ErrorMessage = "AirLine Code is required")]
-        [RegularExpression(@"^[A-Z]{2,2}$", ErrorMessage = "AirLine Code is invalid")]
+        [RegularExpression(@"^[A-Z0-9]{2,2}$", ErrorMessage = "AirLine Code is invalid")]
         public string AirlineSupplierCode { get; set; }
 
         /// <summary>
-        /// Must start with an uppercase letter, then letters, spaces, quotes or hyphens, 2 to 50
-        /// characters in all.
+        /// 2 to 50 characters of letters, digits, spaces, quotes or hyphens, as on Create.
         /// </summary>
         [Required(ErrorMessage = "AirLine Name is required")]
         [StringLength(50, MinimumLength = 2)]
-        [RegularExpression(@"^[A-Z][a-zA-Z""'\s-]*$", ErrorMessage = "AirLine Name is invalid")]
+        [RegularExpression(@"^[a-zA-Z0-9""'\s-]*$", ErrorMessage = "AirLine Name is invalid")]
         public string AirlineSupplierName { get; set; }
 
         public bool AirlineSupplierStatus { get; set; }

@@ -13,6 +13,7 @@ namespace Microsoft.EntityFrameworkCore
     {
         private readonly NpgsqlCommand inner;
         private DbConnection connection;
+        private TSqlTransaction? transaction;
 
         public TSqlCommand(NpgsqlCommand inner, DbConnection connection)
         {
@@ -36,8 +37,12 @@ namespace Microsoft.EntityFrameworkCore
 
         protected override DbTransaction? DbTransaction
         {
-            get => inner.Transaction;
-            set => inner.Transaction = (NpgsqlTransaction?)value;
+            get => transaction;
+            set
+            {
+                transaction = (TSqlTransaction?)value;
+                inner.Transaction = transaction?.Inner;
+            }
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Microsoft.EntityFrameworkCore
         public override void Open() => inner.Open();
         public override Task OpenAsync(CancellationToken cancellationToken) => inner.OpenAsync(cancellationToken);
         public override void Close() => inner.Close();
-        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => inner.BeginTransaction(isolationLevel);
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => new TSqlTransaction(inner.BeginTransaction(isolationLevel), this);
         protected override DbCommand CreateDbCommand() => new TSqlCommand(inner.CreateCommand(), this);
 
         protected override void Dispose(bool disposing)

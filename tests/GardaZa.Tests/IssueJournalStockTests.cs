@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Json;
@@ -103,20 +104,29 @@ namespace GardaZa.Tests
         }
 
         [Fact]
-        public async Task StockMoveLogsEachItemOfTheSupplierAndIsDatedToday()
+        public async Task StockMoveAndReportTakeEachItemsOwnMovesAndTheMoveIsDatedToday()
         {
             int supplierId = app.NewSupplier();
             int gin = await ItemWithStock("GIN-1", supplierId, 9);
             int rum = await ItemWithStock("RUM-1", supplierId, 4);
-            await ItemWithStock("VODKA-1", app.NewSupplier(), 4);
+            int vodka = await ItemWithStock("VODKA-1", app.NewSupplier(), 4);
+            await SaveIssue("ISS-M1", null, supplierId, 1, (gin, 2), (rum, 3));
+            await SaveIssue("ISS-M2", null, supplierId, 1, (rum, 1));
+            var move = new { airLineId = supplierId.ToString(), startDate = "2026-01-01", endDate = "2099-12-31" };
 
-            var response = await client.PostAsJsonAsync("api/StockApi/SetStockMove",
-                new { airLineId = supplierId.ToString(), startDate = "2026-01-01", endDate = "2026-12-31" });
+            var response = await client.PostAsJsonAsync("api/StockApi/SetStockMove", move);
+            await client.PostAsJsonAsync("api/StockApi/SetStockMove", move);
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Equal(2L, app.Sql($"SELECT count(*) FROM stock_log WHERE item_id IN ({gin}, {rum})"));
-            Assert.Equal(2L, app.Sql($"SELECT count(*) FROM stock_log WHERE stock_log_id > (SELECT max(stock_log_id) - 2 FROM stock_log)"));
+            Assert.Equal("-2.00 -4.00", app.Sql($"SELECT string_agg(qty::text, ' ' ORDER BY stock_log_id) FROM stock_log WHERE item_id = {gin}"));
+            Assert.Equal("-4.00 -8.00", app.Sql($"SELECT string_agg(qty::text, ' ' ORDER BY stock_log_id) FROM stock_log WHERE item_id = {rum}"));
+            Assert.Equal(0L, app.Sql($"SELECT count(*) FROM stock_log WHERE item_id = {vodka}"));
             Assert.Equal(DateTime.UtcNow.ToString("yyyy-MM-dd"), await client.GetStringAsync("api/StockApi/GetLastStockMoveDate"));
+
+            var report = await client.PostAsJsonAsync("api/ItemApi/GetItemMoreDetails", move);
+            var rows = await report.Content.ReadFromJsonAsync<JsonElement>();
+            Assert.Equal(new[] { "GIN-1 2.00 ISS-M1 -4.00", "RUM-1 4.00 ISS-M2 -8.00" }, rows.EnumerateArray().Select(r => string.Join(" ",
+                r.GetProperty("itemCode"), r.GetProperty("total_Issued"), r.GetProperty("last_Issue_No"), r.GetProperty("stock_Move"))).OrderBy(r => r));
         }
 
         [Fact]

@@ -53,24 +53,28 @@ namespace GardaZa.Tests
         }
 
         [Fact]
-        public async Task UnknownItemCodeIsAnError()
+        public async Task UnknownItemCodeIsNotFound()
         {
             var response = await client.GetAsync("api/ItemApi/GetItemGeneralDetails?itemCode=NO-SUCH");
-            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
         }
 
         [Fact]
-        public async Task ItemIsEditedThroughUpdate()
+        public async Task ItemIsEditedThroughUpdateOnlyWhenSignedIn()
         {
             int supplierId = app.NewSupplier();
             await AppFactory.AddItem(client, "TEA-1", supplierId);
-            await AppFactory.SignIn(client);
-
-            await AppFactory.PostForm(client, "/Item/EditItem/TEA-1", "/Item/Update", new Dictionary<string, string>
+            var edit = new Dictionary<string, string>
             {
                 ["ItemCode"] = "TEA-1", ["ItemDecsiption"] = "Green tea", ["AirlineSupplierId"] = supplierId.ToString(),
                 ["UomId"] = "2", ["BinId"] = "3", ["Status"] = "false"
-            });
+            };
+
+            Assert.Contains("<h1>Sign in</h1>", await AppFactory.PostForm(client, "/Item/EditItem/TEA-1", "/Item/Update", edit));
+            Assert.Equal("Item TEA-1", app.Sql("SELECT item_decsiption FROM item WHERE item_code = 'TEA-1'"));
+
+            await AppFactory.SignIn(client);
+            await AppFactory.PostForm(client, "/Item/EditItem/TEA-1", "/Item/Update", edit);
 
             Assert.Equal("Green tea|2|3|False|S1001", app.Sql(
                 "SELECT item_decsiption || '|' || uom_id || '|' || bin_id || '|' || initcap(status::text) || '|' || modified_user FROM item WHERE item_code = 'TEA-1'"));

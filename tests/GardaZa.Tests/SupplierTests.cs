@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -29,12 +30,18 @@ namespace GardaZa.Tests
         [Fact]
         public async Task SupplierIsCreatedListedEditedAndShown()
         {
-            string code = AppFactory.NewCode();
+            string code = AppFactory.NewCode().Substring(1) + "7";
             await AppFactory.PostForm(client, "/AirLineSupplier/Create", "/AirLineSupplier/Create", new Dictionary<string, string>
             {
-                ["AirlineSupplierCode"] = code, ["AirlineSupplierName"] = "Blue Sky Catering", ["AirlineSupplierStatus"] = "true"
+                ["AirlineSupplierCode"] = code, ["AirlineSupplierName"] = "blue sky 7 catering", ["AirlineSupplierStatus"] = "true"
             });
             Assert.Contains($"<td>{code}</td>", await AllPages());
+
+            // The Edit page's own rules accept the values it was given.
+            string edit = await client.GetStringAsync($"/AirLineSupplier/Edit/{code}");
+            var rules = Regex.Matches(edit, "data-val-regex-pattern=\"([^\"]+)\"[^>]* value=\"([^\"]*)\"");
+            Assert.Equal(2, rules.Count);
+            Assert.All(rules, rule => Assert.Matches(WebUtility.HtmlDecode(rule.Groups[1].Value), WebUtility.HtmlDecode(rule.Groups[2].Value)));
 
             await AppFactory.PostForm(client, $"/AirLineSupplier/Edit/{code}", "/AirLineSupplier/Edit", new Dictionary<string, string>
             {

@@ -56,9 +56,13 @@ namespace GardaZa.Tests
         }
 
         [Fact]
-        public async Task DevLookUpReturnsTheItemDetails()
+        public async Task DevLookUpReturnsTheItemDetailsAndItsUserListNeedsASignIn()
         {
             await AppFactory.AddItem(client, "DEV-1", app.NewSupplier());
+            string anonymous = await client.GetStringAsync("/Dev/UserList");
+            Assert.Contains("<h1>Sign in</h1>", anonymous);
+            Assert.DoesNotContain("<td>S1001</td>", anonymous);
+            await AppFactory.SignIn(client);
 
             var response = await client.PostAsync("/Dev/GetItemGeneralDetails",
                 new FormUrlEncodedContent(new Dictionary<string, string> { ["itemCode"] = "DEV-1" }));

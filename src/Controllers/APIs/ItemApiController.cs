@@ -70,6 +70,10 @@ namespace GardaZa.Controllers.APIs
             try
             {
                 ItemGeneralViewModel item = service.GetItemGeneralDetails(itemCode);
+                if (item == null)
+                {
+                    return NotFound();
+                }
                 return Ok(item);
             }
             catch (Exception _exception)
