@@ -11,14 +11,10 @@ namespace System.DirectoryServices.AccountManagement
 
     public class PrincipalContext : IDisposable
     {
+        // The domain named here is not reached: every context checks the same accounts.txt.
         public PrincipalContext(ContextType contextType, string name)
         {
-            ContextType = contextType;
-            Name = name;
         }
-
-        public ContextType ContextType { get; }
-        public string Name { get; }
 
         /// <summary>
         /// True when accounts.txt holds a line "staffId password" for these credentials.
