@@ -13,7 +13,7 @@ namespace GardaZa.BusinessServices
             DataHandler = new UOMDataHandler(db);
         }
 
-        public IQueryable<UnitOfMeasurement> GetAllBins()
+        public IQueryable<UnitOfMeasurement> GetAllUoms()
         {
             return DataHandler.GetAllUoms();
         }

@@ -26,7 +26,7 @@ namespace GardaZa.Controllers
 
                 // get uoms from db
 
-                var uoms = _service.GetAllBins();
+                var uoms = _service.GetAllUoms();
 
                 return JsonConvert.SerializeObject(uoms);
             }

@@ -27,7 +27,7 @@ namespace GardaZa.Controllers.APIs
         {
             try
             {
-                var bIst = service.GetAllBins().Select(m => new BinInfoViewModel()
+                var binList = service.GetAllBins().Select(m => new BinInfoViewModel()
                 {
                     BinId = m.BinId,
                     BinDescription = m.BinDescription,
@@ -36,7 +36,7 @@ namespace GardaZa.Controllers.APIs
 
                 Message = "GetBinInfo - BinApiController.GetBinInfo, on " + DateTime.UtcNow.ToLongTimeString();
                 _logger.LogInformation(Message);
-                return Ok(bIst);
+                return Ok(binList);
             }
             catch (Exception _exception)
             {

@@ -28,7 +28,7 @@ namespace GardaZa.Controllers.APIs
         {
             try
             {
-                var uIst = service.GetAllBins().Select(m => new UomInfoViewModel()
+                var uomList = service.GetAllUoms().Select(m => new UomInfoViewModel()
                 {
                     UomId = m.UomId,
                     UomCode = m.UomCode,
@@ -37,7 +37,7 @@ namespace GardaZa.Controllers.APIs
 
                 Message = "GetUomInfo - UomApiController.GetUomInfo, on " + DateTime.UtcNow.ToLongTimeString();
                 _logger.LogInformation(Message);
-                return Ok(uIst);
+                return Ok(uomList);
             }
             catch (Exception _exception)
             {
