@@ -81,11 +81,11 @@ namespace GardaZa.BusinessServices
             }
         }
 
-        internal List<GrnDetailsBasicInfoViewModelcs> GetGrnDetailsBasicInfo(int id)
+        internal List<GrnDetailsBasicInfoViewModel> GetGrnDetailsBasicInfo(int id)
         {
             try
             {
-                List<GrnDetailsBasicInfoViewModelcs> grnDetailsBasicInfo =
+                List<GrnDetailsBasicInfoViewModel> grnDetailsBasicInfo =
                     DataHandler.GetGrnDetailsBasicInfo(id);
                 return grnDetailsBasicInfo;
             }

@@ -113,7 +113,7 @@ namespace GardaZa.DataServices
         }
 
         //Get GRN Details by GRN Id
-        internal List<GrnDetailsBasicInfoViewModelcs> GetGrnDetailsBasicInfo(int id)
+        internal List<GrnDetailsBasicInfoViewModel> GetGrnDetailsBasicInfo(int id)
         {
             try
             {
@@ -122,7 +122,7 @@ namespace GardaZa.DataServices
                            join u in db.Set<UnitOfMeasurement>() on i.UomId equals u.UomId
                            where d.GrnId == id
                            orderby d.GrnDetailsId
-                           select new GrnDetailsBasicInfoViewModelcs
+                           select new GrnDetailsBasicInfoViewModel
                            {
                                grnId = d.GrnId,
                                itemCode = i.ItemCode,

@@ -2,7 +2,7 @@ using System;
 
 namespace GardaZa.Models.GRN
 {
-    public class GrnDetailsBasicInfoViewModelcs
+    public class GrnDetailsBasicInfoViewModel
     {
         public int grnId { get; set; }
         public string itemCode { get; set; }
