@@ -23,17 +23,14 @@ namespace GardaZa.DataServices
             try
             {
                 //Get the date today
-                var currentDate = DateTime.Now.ToString();
-                // Round-trips the current time through a string in the current culture to get day,
-                // month and year.
-                DateTime dateTime = Convert.ToDateTime(currentDate.ToString());
+                DateTime dateTime = DateTime.Now;
 
                 //Date components needed for referrence number
-                string deY = dateTime.Day.ToString();
+                string day = dateTime.Day.ToString();
                 // Parts are not zero-padded, e.g. 5 March 2024 gives "532024", so some dates yield
                 // the same digits.
-                string montY = dateTime.Month.ToString();
-                string yancy = dateTime.Year.ToString();
+                string month = dateTime.Month.ToString();
+                string year = dateTime.Year.ToString();
 
                 //Insert the record
                 db.JournalEntry.Add(journalEntry);
@@ -41,17 +38,16 @@ namespace GardaZa.DataServices
                 db.SaveChanges();
 
                 //Get the Airline supplier Id
-                var AS = journalEntry.AirlineSupplierId;
+                var airlineSupplierId = journalEntry.AirlineSupplierId;
 
                 //Get the Airline Supplier from the Airline Supplier Table
-                var Vname = db.AirlineSupplier.Where(m => m.AirlineSupplierId == AS).FirstOrDefault();
+                var airlineSupplier = db.AirlineSupplier.Where(m => m.AirlineSupplierId == airlineSupplierId).FirstOrDefault();
 
                 //Create the reference Id
-                string refNo = "J" + Vname.AirlineSupplierCode + deY + montY + yancy + journalEntry.JournalEntryId.ToString();
+                string refNo = "J" + airlineSupplier.AirlineSupplierCode + day + month + year + journalEntry.JournalEntryId.ToString();
 
-                //Get the inserted journal entry id and save
-                var journN = journalEntry.JournalEntryId;
-                string query2 = "UPDATE [dbo].[JOURNAL_ENTRY] SET [REFERENCE_ID] = @referenceId WHERE [JOURNAL_ENTRY_ID] = " + journN.ToString();
+                //Save the reference on the inserted journal entry
+                string query2 = "UPDATE [dbo].[JOURNAL_ENTRY] SET [REFERENCE_ID] = @referenceId WHERE [JOURNAL_ENTRY_ID] = " + journalEntry.JournalEntryId.ToString();
                 db.ExecuteQuery<JournalEntry>(query2, new Dictionary<string, object> { { "@referenceId", refNo } });
 
                 return refNo;
@@ -72,32 +68,28 @@ namespace GardaZa.DataServices
                 switch (TransNo)
                 {
                     case 1:
-                        int itemId = journalEntry.ItemId;
                         //Decrease stock = issue of item
                         string query = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
 
-                        db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", itemId } });
+                        db.ExecuteQuery<Stock>(query, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", journalEntry.ItemId } });
                         break;
                     case 2:
-                        int item = journalEntry.ItemId;
                         //Increase stock = return of item
                         string query2 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
 
-                        db.ExecuteQuery<Stock>(query2, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item } });
+                        db.ExecuteQuery<Stock>(query2, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", journalEntry.ItemId } });
                         break;
                     case 3:
-                        int item1 = journalEntry.ItemId;
                         //Increase stock = received good from Supllier
                         string query3 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] + @qty WHERE [ITEM_ID] = @itemId";
 
-                        db.ExecuteQuery<Stock>(query3, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item1 } });
+                        db.ExecuteQuery<Stock>(query3, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", journalEntry.ItemId } });
                         break;
                     case 4:
-                        int item2 = journalEntry.ItemId;
                         //Decrease stock = return item to supplier
                         string query4 = "UPDATE [dbo].[STOCK] SET [QTY] = [QTY] - @qty WHERE [ITEM_ID] = @itemId";
 
-                        db.ExecuteQuery<Stock>(query4, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", item2 } });
+                        db.ExecuteQuery<Stock>(query4, new Dictionary<string, object> { { "@qty", journalEntry.Qty }, { "@itemId", journalEntry.ItemId } });
                         break;
                     default:
                         Console.WriteLine("Nothing");
