@@ -32,7 +32,7 @@ namespace GardaZa.Controllers.APIs
                 journal.CreatedUser = HttpContext.Session.GetString("StaffId");
                 string jId = service.AddNewJournalEntry(journal);
                 Message = String.Format("AddJournalInfo - {0}.{1} - journal is {2}, on {3}",
-                    nameof(ItemApiController),
+                    nameof(JournalApiController),
                     nameof(AddJournalInfo),
                     journal,
                     DateTime.UtcNow.ToLongTimeString());
@@ -58,7 +58,7 @@ namespace GardaZa.Controllers.APIs
             {
                 string jeId = service.AddGRNTypeJournalEntry(grn, grnDetails).ToString();
                 Message = String.Format("AddGRNJournalEntry - {0}.{1} - GRN_Id is {2}, List<GrnDetails> is {3}, on {4}",
-                    nameof(ItemApiController),
+                    nameof(JournalApiController),
                     nameof(AddGRNJournalEntry),
                     grn.GrnId,
                     grnDetails,
@@ -80,7 +80,7 @@ namespace GardaZa.Controllers.APIs
             {
                 string jeId = service.AddIssuanceJournalEntry(issue, issueDetails).ToString();
                 Message = String.Format("AddIssuanceJournalEntry - {0}.{1} - Issue_Id is {2}, List<IssueDetails> issueDetails is {3}, on {4}",
-                    nameof(ItemApiController),
+                    nameof(JournalApiController),
                     nameof(AddIssuanceJournalEntry),
                     issue.IssueId,
                     issueDetails,
