@@ -17,8 +17,8 @@ namespace GardaZa.BusinessServices
         {
             try
             {
-                int grnId = DataHandler.AddNewIssue(issue);
-                return grnId;
+                int issueId = DataHandler.AddNewIssue(issue);
+                return issueId;
             }
             catch (Exception)
             {
