@@ -100,7 +100,6 @@ namespace GardaZa.BusinessServices
             try
             {
                 string resultFlag = DataHandler.CancelGrn(id);
-                bool okFlag = resultFlag.ToUpper() == "OK";
                 return resultFlag;
             }
             catch (Exception)

@@ -28,7 +28,6 @@ namespace GardaZa.Controllers
             {
                 return View("~/Views/User/AppLogin.cshtml");
             }
-            string response = HttpContext.Session.GetString("StaffId");
 
             return View();
         }

@@ -35,9 +35,8 @@ namespace GardaZa.DataServices
                     return false;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string res = ex.Message;
                 throw;
             }
         }

@@ -198,14 +198,13 @@ namespace GardaZa.DataServices
                 // midnight drops later movements that day.
                 var parameters = new Dictionary<string, object>
                 {
-                    { "@startDate", (object)itemParams.StartDate ?? string.Empty },
-                    { "@endDate", (object)itemParams.EndDate ?? string.Empty }
+                    { "@startDate", itemParams.StartDate ?? string.Empty },
+                    { "@endDate", itemParams.EndDate ?? string.Empty }
                 };
 
                 // Runs fully before returning; the IQueryable only wraps the list in memory.
                 IList<ItemIndexViewModel> result = db.ExecuteQuery<ItemIndexViewModel>(query, parameters);
-                IQueryable<ItemIndexViewModel> ss = result.AsQueryable();
-                return ss;
+                return result.AsQueryable();
             }
             catch (Exception)
             {
@@ -220,9 +219,7 @@ namespace GardaZa.DataServices
                
                 // Loads every item to compare codes ignoring culture case; an item with a null
                 // code makes Equals throw.
-                var lst = db.Item.ToList().Exists(p => p.ItemCode.Equals(itemcode, StringComparison.CurrentCultureIgnoreCase));
-                
-                return lst;
+                return db.Item.ToList().Exists(p => p.ItemCode.Equals(itemcode, StringComparison.CurrentCultureIgnoreCase));
             }
             catch (Exception)
             {

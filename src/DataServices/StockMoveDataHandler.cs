@@ -45,9 +45,7 @@ namespace GardaZa.DataServices
 
                 IList<StockMoveIndexViewModel> mapped = Helper.ExecuteQuery<StockMoveIndexViewModel>(db, statement);
 
-                var entity = mapped.AsQueryable();
-
-                foreach (var item in entity)
+                foreach (var item in mapped)
                 {
                     StockLog mv = new StockLog
                     {
