@@ -26,7 +26,7 @@ namespace GardaZa.Controllers
         public string Message { get; set; }
         public IActionResult Index(int? pageNumber)
         {
-            System.Collections.Generic.List<AirLineSupplierIndexViewModel> viewModels;
+            List<AirLineSupplierIndexViewModel> viewModels;
 
             int pageSize;
             try

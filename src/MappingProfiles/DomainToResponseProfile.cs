@@ -14,7 +14,6 @@ namespace GardaZa.MappingProfiles
         {
             CreateMap<AirlineSupplier, AirLineSupplierEditViewModel>();
             CreateMap<AirLineSupplierEditViewModel, AirlineSupplier>();
-            CreateMap<AirlineSupplier, AirLineSupplierEditViewModel>();
             CreateMap<AirLineSupplierCreateViewModel, AirlineSupplier>();
             // Item fields absent from the view model, such as the created and modified stamps, are
             // not set by this map.
