@@ -57,8 +57,7 @@ namespace GardaZa.DataServices
                 // Saves first so the identity ItemId exists for the stock row below.
                 db.Item.Add(item);
                 db.SaveChanges();
-                decimal qty;
-                qty = 0;
+                decimal qty = 0;
 
                 //Run an insert script for a successful insert into the stock
                 string query = "INSERT INTO [dbo].[STOCK] ([ITEM_ID], " +
