@@ -118,10 +118,10 @@ namespace GardaZa.BusinessServices
         {
             try
             {
-                string item = DataHandler.RemoveStaff(staffId);
-                if (item != "OK")
+                string result = DataHandler.RemoveStaff(staffId);
+                if (result != "OK")
                 {
-                    return item;
+                    return result;
                 }
                 return "OK. Removed Staff " + staffId + " !" ;
             }
